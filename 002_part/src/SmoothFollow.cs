@@ -1,0 +1,40 @@
+using UnityEngine;
+
+// Place the script in the Camera-Control group in the component menu
+[System.Serializable]
+[AddComponentMenu("Camera-Control/Smooth Follow")]
+public class SmoothFollow : MonoBehaviour
+{
+
+	public Transform target;
+	public float distance = 10.0f;
+	public float height = 5.0f;
+	public float heightDamping = 2.0f;
+	public float rotationDamping = 3.0f;
+
+	public virtual void LateUpdate()
+	{
+		// Early out if we don't have a target
+		if (!target) return;
+
+		// Calculate the current rotation angles
+		float wantedRotationAngle = target.eulerAngles.y;
+		float currentRotationAngle = transform.eulerAngles.y;
+
+		// Damp the rotation around the y-axis
+		currentRotationAngle = Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle, rotationDamping * Time.deltaTime);
+
+		// Convert the angle into a rotation
+		Quaternion currentRotation = Quaternion.Euler(0, currentRotationAngle, 0);
+
+		// Set the position of the camera on the x-z plane to:
+		// distance meters behind the target
+		transform.position = target.position;
+		// The camera ends distance units behind the target along the damped yaw, at the target's
+		// own y.
+		transform.position -= currentRotation * Vector3.forward * distance;
+
+		// Always look at the target
+		transform.LookAt(target);
+	}
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class clickToShowRules : MonoBehaviour {
+	void OnMouseDown()
+	{
+		AdmobVNTIS x = AdmobVNTIS._get ();
+		if (x != null) {
+			// The count 2 matches the two rules given in the array.
+			x.setRules(new AdmobVNTIS.Rules[]{
+				AdmobVNTIS.Rules.ALIGN_PARENT_LEFT,
+				AdmobVNTIS.Rules.CENTER_VERTICAL,
+			},2);
+			Toast.showText("You've just clicked rules", Toast.LENGTH_SHORT);
+		}
+	}
+}

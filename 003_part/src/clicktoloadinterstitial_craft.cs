@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class clicktoloadinterstitial_craft : MonoBehaviour {
+	AdmobVNTIS_Interstitial xy;
+	
+	// Use this for initialization
+	void Start () {
+		// The first start only stores the key, so interstitials appear from the second start
+		// onward.
+		if (PlayerPrefs.HasKey ("Admob_craft"))
+		{
+			xy = (AdmobVNTIS_Interstitial)GameObject.Find ("AdmobVNTISInterstitialObject").GetComponent ("AdmobVNTIS_Interstitial");
+			xy.showInterstitial ();
+		}
+		PlayerPrefs.SetString ("Admob_craft", "Ad_Cr");
+	}
+}
