@@ -71,7 +71,7 @@ namespace UnityEngine
             Social.Active = new Local();
             Advertisement.isSupported = true; Advertisement.isInitialized = false;
             foreach (Type t in AppDomain.CurrentDomain.GetAssemblies().SelectMany(SafeTypes))
-                if (t.IsSubclassOf(typeof(Component)) && !t.IsGenericTypeDefinition) ResetStatics(t);
+                if (t.IsSubclassOf(typeof(Component)) && t.Assembly != typeof(Component).Assembly) ResetStatics(t);
         }
 
         static IEnumerable<Type> SafeTypes(Assembly a)
