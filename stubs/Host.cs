@@ -156,7 +156,7 @@ namespace UnityEngine
             Frame();
             frameEvent = new Event { type = EventType.MouseUp, mousePosition = p };
             Frame();
-            Frame();
+            Settle();
         }
 
         public static void Tap(float x, float y)
@@ -192,7 +192,13 @@ namespace UnityEngine
             keysUp.Add(key);
             frameEvent = new Event { type = EventType.KeyUp, keyCode = key };
             Frame();
-            Frame();
+            Settle();
+        }
+
+        // One plain frame lets the game act on the input, unless a scene load waits: then the loading screen stays shown.
+        static void Settle()
+        {
+            if (pendingLoad < 0 && !QuitRequested) Frame();
         }
 
         public static void Hold(KeyCode key, float seconds)

@@ -12,9 +12,19 @@ public static class Game
 
     public static void Start(int scene, params string[] storedKeys)
     {
+        Fresh();
+        foreach (string key in storedKeys) PlayerPrefs.SetString(key, "stored");
+        Load(scene);
+    }
+
+    public static void Fresh()
+    {
         EngineHost.Reset();
         EngineHost.Scenes = Scenes.All;
-        foreach (string key in storedKeys) PlayerPrefs.SetString(key, "stored");
+    }
+
+    public static void Load(int scene)
+    {
         EngineHost.LoadScene(scene);
         EngineHost.Frame();
         Printed = EngineHost.TakeOutput();

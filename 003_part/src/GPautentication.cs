@@ -83,9 +83,7 @@ public class GPautentication : MonoBehaviour
             // enabling GPG platform...
             PlayGamesPlatform.Activate();
             JS3 = GameObject.Find("GUI_new");
-            // This reads GS2 rather than JS3, so GS2 must already be assigned in the inspector or
-            // this line throws.
-            GS2 = GS2.GetComponent<GUIscript2>();
+            GS2 = JS3.GetComponent<GUIscript2>();
         }
 
         // silently authenticate User to GPS... to get scores even after the last logout by User...
