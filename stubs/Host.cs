@@ -63,7 +63,7 @@ namespace UnityEngine
             foreach (GameObject o in objects.ToList()) o.DestroyNow();
             objects.Clear(); components.Clear(); output.Clear(); Drawn.Clear(); touches.Clear(); held.Clear(); keysUp.Clear();
             pendingLoad = -1; pendingOp = null; QuitRequested = false;
-            Time.time = 0; Time.timeScale = 1; Time.frameCount = 0;
+            Time.time = 0; Time.timeScale = 1;
             Screen.width = 854; Screen.height = 480;
             Application.loadedLevel = -1; Application.loadedLevelName = "";
             PlayerPrefs.DeleteAll();
@@ -117,7 +117,6 @@ namespace UnityEngine
             }
             Time.deltaTime = FrameTime * Time.timeScale;
             Time.time += Time.deltaTime;
-            Time.frameCount++;
             List<MonoBehaviour> live = Live();
             foreach (MonoBehaviour b in live) b.TryAwake();
             foreach (MonoBehaviour b in live) if (b.Runs && !b.started) { b.started = true; b.Send("Start"); }
@@ -168,7 +167,7 @@ namespace UnityEngine
         public static void Swipe(Vector2 from, Vector2 to)
         {
             TouchFrames(new Touch { position = from, phase = TouchPhase.Began, tapCount = 1 },
-                new Touch { position = to, deltaPosition = to - from, phase = TouchPhase.Moved, tapCount = 1 },
+                new Touch { position = to, phase = TouchPhase.Moved, tapCount = 1 },
                 new Touch { position = to, phase = TouchPhase.Ended, tapCount = 1 });
         }
 

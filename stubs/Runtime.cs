@@ -8,15 +8,14 @@ namespace UnityEngine
     public static class Time
     {
         public static float time, deltaTime, timeScale = 1;
-        public static int frameCount;
     }
 
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
     public struct Touch
     {
-        public int fingerId, tapCount;
-        public Vector2 position, deltaPosition;
+        public int tapCount;
+        public Vector2 position;
         public TouchPhase phase;
     }
 
@@ -112,7 +111,7 @@ namespace UnityEngine
         }
     }
 
-    public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
+    public enum PlayMode { StopAll = 4 }
 
     public class Animation : Behaviour
     {
@@ -173,7 +172,7 @@ namespace UnityEngine
         }
     }
 
-    public enum AndroidActivityIndicatorStyle { DontShow = -1, Large = 0, InversedLarge = 1, Small = 2, InversedSmall = 3 }
+    public enum AndroidActivityIndicatorStyle { InversedLarge = 1 }
 
     public static class Handheld
     {
