@@ -103,7 +103,7 @@ public class timer : MonoBehaviour
         if (LevelName2 != "level3")
         {
             hours = (int)(guiTime / 3600);
-            minutes = (int)(guiTime / 60);
+            minutes = (int)(guiTime / 60) % 60;
             seconds = (int)(guiTime % 60);
             fraction = (int)((guiTime * 100) % 100);
         }

@@ -137,6 +137,7 @@ if (!PlayerPrefs.HasKey("FirstTimeInfo2"))
     	// Leaving the STOP trigger removes that overlay even without a swipe.
     	if (Triggered && gameObject.name == "infographics_STOP")
     	{
+    		Triggered = false;
     		slide_infographics.SetActive(false);
     		Destroy (gameObject);
     	}
