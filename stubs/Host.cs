@@ -1,6 +1,5 @@
 // Stand-in for the Unity player loop: the host's side that lists the scenes, runs the frames, feeds input and reads what the game printed and drew.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -60,8 +59,8 @@ namespace UnityEngine
 
         public static void Reset()
         {
-            foreach (GameObject o in objects.ToList()) o.DestroyNow();
-            objects.Clear(); components.Clear(); output.Clear(); Drawn.Clear(); touches.Clear(); held.Clear(); keysUp.Clear();
+            ClearScene();
+            output.Clear(); Drawn.Clear(); touches.Clear(); held.Clear(); keysUp.Clear();
             pendingLoad = -1; pendingOp = null; QuitRequested = false;
             Time.time = 0; Time.timeScale = 1;
             Screen.width = 854; Screen.height = 480;
@@ -92,10 +91,15 @@ namespace UnityEngine
             pendingOp = op;
         }
 
-        public static void LoadScene(int index)
+        static void ClearScene()
         {
             foreach (GameObject o in objects.ToList()) o.DestroyNow();
             objects.Clear(); components.Clear();
+        }
+
+        public static void LoadScene(int index)
+        {
+            ClearScene();
             Application.loadedLevel = index;
             Application.loadedLevelName = Scenes[index].Key;
             Print("[Scene] loaded " + index + " " + Scenes[index].Key);
