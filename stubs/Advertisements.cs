@@ -15,6 +15,7 @@ namespace UnityEngine.Advertisements
     {
         public static bool isSupported { get; set; } = true;
         public static bool isInitialized { get; internal set; }
+        public static bool zonesReady { get; set; } = true;
 
         public static void Initialize(string appId, bool testMode)
         {
@@ -22,7 +23,7 @@ namespace UnityEngine.Advertisements
             EngineHost.Print("[Ads] initialized");
         }
 
-        public static bool isReady(string zone) { return isInitialized; }
+        public static bool isReady(string zone) { return isInitialized && zonesReady; }
 
         public static void Show(string zone, ShowOptions options)
         {

@@ -68,7 +68,7 @@ namespace UnityEngine
             PlayerPrefs.DeleteAll();
             AudioListener.volume = 1;
             Social.Active = new Local();
-            Advertisement.isSupported = true; Advertisement.isInitialized = false;
+            Advertisement.isSupported = true; Advertisement.isInitialized = false; Advertisement.zonesReady = true;
             foreach (Type t in AppDomain.CurrentDomain.GetAssemblies().SelectMany(SafeTypes))
                 if (t.IsSubclassOf(typeof(Component)) && t.Assembly != typeof(Component).Assembly) ResetStatics(t);
         }

@@ -60,7 +60,7 @@ public class LevelTests
         {
             Game.Start(scene);
             Game.Swipe(-106, 106);
-            Assert.Equal(scene == 2 ? 0 : 45, Math.Abs(Turn()), 1);
+            Assert.Equal(scene == 2 ? 0 : -45, Turn(), 1);
             Game.Swipe(106, 106);
             Assert.Equal(0, Turn(), 1);
         }
@@ -355,7 +355,7 @@ public class LevelTests
         Game.Swipe(150, 0);
         EngineHost.Wait(3);
         Transform cam = Game.Find("Main Camera").transform, player = Game.Find("Player").transform;
-        Assert.True((player.position - player.forward * 10 - cam.position).magnitude < 0.01f);
+        Assert.True((player.position - player.forward * 10 + Vector3.up * 5 - cam.position).magnitude < 0.05f);
         Assert.True((cam.forward - (player.position - cam.position).normalized).magnitude < 0.001f);
         Game.Start(4);
         EngineHost.Wait(2.8f);

@@ -188,7 +188,12 @@ public class MenuTests
     public void TheVideoUnlocksMazecraft()
     {
         Game.Start(0);
+        Advertisement.zonesReady = false;
         Game.Click("PLAY");
+        Game.Click("MinecraftTex");
+        Pressed("- PLAY -");
+        Assert.DoesNotContain("[Ads] showing rewardedVideoZone", Game.Printed);
+        Advertisement.zonesReady = true;
         Game.Click("MinecraftTex");
         Assert.True(Game.Shows("WATCH VIDEO CLIP AND UNLOCK MAZECRAFT LEVEL!"));
         Game.Click("- PLAY -");

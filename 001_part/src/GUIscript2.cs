@@ -538,9 +538,10 @@ public class GUIscript2 : MonoBehaviour
                 CreditsMenu = false;
                 menuStart = true;
             }
-            // Scrolls the text upward by speed pixels per second. With speed 2, after 10 s the
-            // label sits 20 px above its start. It is clipped by the area.
-            offset -= Time.deltaTime * speed;
+            // Scrolls the text upward by speed pixels per second, once a frame on its repaint pass.
+            // With speed 2, after 10 s the label sits 20 px above its start. It is clipped by the area.
+            if (Event.current.type == EventType.Repaint)
+                offset -= Time.deltaTime * speed;
             GUI.DrawTexture(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), askingBackgr);
             yesnoMenu.normal.textColor = Color.white;
             GUILayout.BeginArea(new Rect((float)(Screen.width / 2 - Screen.width / 3), Screen.height / 2 - Screen.height / 3.6f, Screen.width / 1.5f, Screen.height / 1.8f), string.Empty, yesnoMenu);
@@ -790,7 +791,7 @@ public class GUIscript2 : MonoBehaviour
             GUILayout.BeginArea(new Rect((float)(Screen.width / 2 - Screen.width / 4), Screen.height / 2 - Screen.height / 4.8f, Screen.width / 2.2f, Screen.height / 2.4f), "Like 3D Maze to unlock!", askingRate);
             GUILayout.BeginHorizontal(new GUILayoutOption[0]);
             // Once "Unlocked_Birthday" is set, the popup skips its buttons and starts loading
-            // scene 6. Pressing the like button sets that key for good.
+            // scene 6, on the first pass only. Pressing the like button sets that key for good.
             if (!PlayerPrefs.HasKey("Unlocked_Birthday"))
             {
                 if (GUI.Button(new Rect((float)0, Screen.height / 7.4f, Screen.width / 4.5f, Screen.height / 6.4f), string.Empty, GPbutton))
@@ -807,7 +808,7 @@ public class GUIscript2 : MonoBehaviour
                     chooseLevel = true;
                 }
             }
-            else
+            else if (RuntimeServices.EqualityOperator(async, null))
             {
                 this.StartCoroutine_Auto(LoadALevel(6));
             }
@@ -817,7 +818,7 @@ public class GUIscript2 : MonoBehaviour
         if (MinecraftPopup)
         {
             // After the ad has finished once ("AdFinished"), opening this popup loads scene 7
-            // instead of prompting again.
+            // (started on the first pass only) instead of prompting again.
             if (!PlayerPrefs.HasKey("AdFinished"))
             {
                 chooseLevel = false;
@@ -840,7 +841,7 @@ public class GUIscript2 : MonoBehaviour
                 GUILayout.EndHorizontal();
                 GUILayout.EndArea();
             }
-            else
+            else if (RuntimeServices.EqualityOperator(async, null))
             {
                 this.StartCoroutine_Auto(LoadALevel(7));
             }

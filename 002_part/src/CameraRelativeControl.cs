@@ -114,12 +114,12 @@ public class CameraRelativeControl : MonoBehaviour
 			}
 			else if (SwipeManager.swipeDirection == Swipe.UpRight)
 			{
-				thisTransform.Rotate(0, -45, 0, Space.World);
+				thisTransform.Rotate(0, 45, 0, Space.World);
 				moveForward = true;
 			}
 			else if (SwipeManager.swipeDirection == Swipe.UpLeft)
 			{
-				thisTransform.Rotate(0, +45, 0, Space.World);
+				thisTransform.Rotate(0, -45, 0, Space.World);
 				moveForward = true;
 			}
 			else if (SwipeManagerScript.StopCharacter == true)

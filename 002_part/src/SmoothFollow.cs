@@ -20,9 +20,14 @@ public class SmoothFollow : MonoBehaviour
 		// Calculate the current rotation angles
 		float wantedRotationAngle = target.eulerAngles.y;
 		float currentRotationAngle = transform.eulerAngles.y;
+		float wantedHeight = target.position.y + height;
+		float currentHeight = transform.position.y;
 
 		// Damp the rotation around the y-axis
 		currentRotationAngle = Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle, rotationDamping * Time.deltaTime);
+
+		// Damp the height
+		currentHeight = Mathf.Lerp(currentHeight, wantedHeight, heightDamping * Time.deltaTime);
 
 		// Convert the angle into a rotation
 		Quaternion currentRotation = Quaternion.Euler(0, currentRotationAngle, 0);
@@ -30,9 +35,10 @@ public class SmoothFollow : MonoBehaviour
 		// Set the position of the camera on the x-z plane to:
 		// distance meters behind the target
 		transform.position = target.position;
-		// The camera ends distance units behind the target along the damped yaw, at the target's
-		// own y.
+		// The camera ends distance units behind the target along the damped yaw, at the damped
+		// height.
 		transform.position -= currentRotation * Vector3.forward * distance;
+		transform.position = new Vector3(transform.position.x, currentHeight, transform.position.z);
 
 		// Always look at the target
 		transform.LookAt(target);

@@ -157,8 +157,8 @@ public class clickToShowBanner : MonoBehaviour {
 
             if (GS.showVideoAd && !stopMassLoadingUnityAds)
             {
-                ShowAd("rewardedVideoZone");
-                stopMassLoadingUnityAds = true;
+                // Stays armed when the zone is not ready, so a later press can still play the ad.
+                stopMassLoadingUnityAds = ShowAd("rewardedVideoZone");
                 // Clearing the request means one button press starts at most one ad.
                 GS.showVideoAd = false;
                 if (GoogleAnalytics.instance)
