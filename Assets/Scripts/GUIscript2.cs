@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [System.Serializable]
@@ -138,7 +137,7 @@ public class GUIscript2 : MonoBehaviour
         // muted button style is applied on the first frame.
         if (PlayerPrefs.HasKey("Mute"))
         {
-            AudioListener.volume = (float)0;
+            AudioListener.volume = 0;
             isMuted = true;
             stopMassMute = true;
         }
@@ -307,7 +306,7 @@ public class GUIscript2 : MonoBehaviour
                 stopMassPause = false;
                 // A time scale of 0 freezes physics and deltaTime-based motion in the level. OnGUI
                 // still runs, so the pause dialog stays usable.
-                Time.timeScale = (float)0;
+                Time.timeScale = 0;
                 pauseStyleSwitch = playStyle;
             }
         }
@@ -327,7 +326,7 @@ public class GUIscript2 : MonoBehaviour
             {
                 exitToMM = false;
                 exitToMMvolcano = false;
-                this.StartCoroutine_Auto(LoadALevel(0));
+                StartCoroutine(LoadALevel(0));
             }
         }
     }
@@ -364,16 +363,16 @@ public class GUIscript2 : MonoBehaviour
             yesnoMenu.normal.textColor = Color.black;
             // Screen.width / 85.4 gives a 10 px margin at 854 wide. Screen.height / 48 is integer
             // division, giving 10 px at 480 high.
-            if (GUI.Button(new Rect(Screen.width / 85.4f, (float)(Screen.height / 48), (float)MuteWidth, (float)MuteHeight), string.Empty, soundStyleSwitch))
+            if (GUI.Button(new Rect(Screen.width / 85.4f, Screen.height / 48, MuteWidth, MuteHeight), string.Empty, soundStyleSwitch))
             {
                 isMuted = !isMuted;
             }
-            if (GUI.Button(new Rect(Screen.width / 85.4f, (float)(Screen.height - CreditsHeight - Screen.height / 48), (float)CreditsWidth, (float)CreditsHeight), string.Empty, creditsStyle))
+            if (GUI.Button(new Rect(Screen.width / 85.4f, Screen.height - CreditsHeight - Screen.height / 48, CreditsWidth, CreditsHeight), string.Empty, creditsStyle))
             {
                 CreditsMenu = true;
                 menuStart = false;
             }
-            if (GUI.Button(new Rect(Screen.width / 85.4f, (float)(Screen.height - FBHeight - Screen.height / 8), (float)FBWidth, (float)FBHeight), string.Empty, fbStyle))
+            if (GUI.Button(new Rect(Screen.width / 85.4f, Screen.height - FBHeight - Screen.height / 8, FBWidth, FBHeight), string.Empty, fbStyle))
             {
                 Application.OpenURL("fb://page/100000000000000");
                 FB_GA = true;
@@ -382,21 +381,21 @@ public class GUIscript2 : MonoBehaviour
             {
                 // The PLAY, RATE and HIGH SCORES buttons are hidden while the quit-time promo is
                 // showing, so they cannot be pressed through it.
-                GUILayout.BeginArea(new Rect((float)(Screen.width / 2), Screen.height / 1.6f - Screen.height / 4, Screen.width / 2f, Screen.height / 1.9f), string.Empty, yesnoMenu);
-                GUILayout.BeginHorizontal(new GUILayoutOption[0]);
+                GUILayout.BeginArea(new Rect(Screen.width / 2, Screen.height / 1.6f - Screen.height / 4, Screen.width / 2f, Screen.height / 1.9f), string.Empty, yesnoMenu);
+                GUILayout.BeginHorizontal();
                 // Button rects are relative to the enclosing area. Each row is Screen.height / 7
                 // tall, and the third row starts at height / 3.5, which equals two rows.
-                if (GUI.Button(new Rect((float)0, (float)0, Screen.width / 2f, (float)(Screen.height / 7)), "  PLAY", yesnoMenu))
+                if (GUI.Button(new Rect(0, 0, Screen.width / 2f, Screen.height / 7), "  PLAY", yesnoMenu))
                 {
                     chooseLevel = true;
                     menuStart = false;
                 }
-                if (GUI.Button(new Rect((float)0, (float)(Screen.height / 7), Screen.width / 2f, (float)(Screen.height / 7)), "  RATE", yesnoMenu))
+                if (GUI.Button(new Rect(0, Screen.height / 7, Screen.width / 2f, Screen.height / 7), "  RATE", yesnoMenu))
                 {
                     menuStart = false;
                     RateMenu = true;
                 }
-                if (GUI.Button(new Rect((float)0, Screen.height / 3.5f, Screen.width / 2f, (float)(Screen.height / 7)), new GUIContent(" HIGH SCORES", GPGStexSwitcherMM), yesnoMenu))
+                if (GUI.Button(new Rect(0, Screen.height / 3.5f, Screen.width / 2f, Screen.height / 7), new GUIContent(" HIGH SCORES", GPGStexSwitcherMM), yesnoMenu))
                 {
                     menuStart = false;
                     HighScoreMenu = true;
@@ -408,17 +407,17 @@ public class GUIscript2 : MonoBehaviour
             // After that, Escape on the menu quits directly.
             if (!PlayerPrefs.HasKey("AlreadyRated") && rateSwitch)
             {
-                GUI.DrawTexture(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), Maze2promoTex);
-                GUILayout.BeginArea(new Rect((float)(Screen.width / 2 - Screen.width / 4), Screen.height / 2 - Screen.height / 4.8f, (float)(Screen.width / 2), Screen.height / 2.4f), "If you enjoyed 3D Maze\n try new game - 3D Maze 2! :)", askingRate);
-                GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-                if (GUI.Button(new Rect((float)0, Screen.height / 7.4f, (float)(Screen.width / 4), Screen.height / 4.8f), "YES! :)", yesno))
+                GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), Maze2promoTex);
+                GUILayout.BeginArea(new Rect(Screen.width / 2 - Screen.width / 4, Screen.height / 2 - Screen.height / 4.8f, Screen.width / 2, Screen.height / 2.4f), "If you enjoyed 3D Maze\n try new game - 3D Maze 2! :)", askingRate);
+                GUILayout.BeginHorizontal();
+                if (GUI.Button(new Rect(0, Screen.height / 7.4f, Screen.width / 4, Screen.height / 4.8f), "YES! :)", yesno))
                 {
                     MazeRatedonQuit = true;
                     rateSwitch = false;
                     PlayerPrefs.SetString("AlreadyRated", "Rated");
                     Application.OpenURL("market://details?id=" + "com.lorrorix.Maze2");
                 }
-                if (GUI.Button(new Rect((float)(Screen.width / 4 + 2), Screen.height / 7.4f, (float)(Screen.width / 4), Screen.height / 4.8f), "No, exit", yesno))
+                if (GUI.Button(new Rect(Screen.width / 4 + 2, Screen.height / 7.4f, Screen.width / 4, Screen.height / 4.8f), "No, exit", yesno))
                 {
                     PlayerPrefs.SetString("AlreadyRated", "Rated");
                     NoRateExit = true;
@@ -439,20 +438,20 @@ public class GUIscript2 : MonoBehaviour
                 menuStart = true;
             }
             GUILayout.BeginArea(new Rect(Screen.width / 2 - Screen.width / 3.5f, Screen.height / 2 - Screen.height / 2.65f, Screen.width / 1.75f, Screen.height / 1.32f), string.Empty, askingPurple);
-            GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-            if (GUI.Button(new Rect(Screen.width / 28.5f, (float)(Screen.height / 19), (float)(Screen.width / 2), (float)(Screen.height / 7)), new GUIContent(" LEADERBOARDS", leaderboardTexSwitcher), askingPurpleWhich))
+            GUILayout.BeginHorizontal();
+            if (GUI.Button(new Rect(Screen.width / 28.5f, Screen.height / 19, Screen.width / 2, Screen.height / 7), new GUIContent(" LEADERBOARDS", leaderboardTexSwitcher), askingPurpleWhich))
             {
                 LeaderboardsOn = true;
             }
-            if (GUI.Button(new Rect(Screen.width / 28.5f, Screen.height / 4.58f, (float)(Screen.width / 2), (float)(Screen.height / 7)), new GUIContent(" ACHIEVEMENTS", achievementsTexSwitcher), askingPurpleWhich))
+            if (GUI.Button(new Rect(Screen.width / 28.5f, Screen.height / 4.58f, Screen.width / 2, Screen.height / 7), new GUIContent(" ACHIEVEMENTS", achievementsTexSwitcher), askingPurpleWhich))
             {
                 AchievementsOn = true;
             }
-            if (GUI.Button(new Rect(Screen.width / 28.5f, Screen.height / 2.6f, (float)(Screen.width / 2), (float)(Screen.height / 7)), new GUIContent(" HIGH SCORES", HighScoreTex), askingPurple))
+            if (GUI.Button(new Rect(Screen.width / 28.5f, Screen.height / 2.6f, Screen.width / 2, Screen.height / 7), new GUIContent(" HIGH SCORES", HighScoreTex), askingPurple))
             {
                 HighScoresWindow = true;
             }
-            if (GUI.Button(new Rect(Screen.width / 28.5f, Screen.height / 1.8f, (float)(Screen.width / 2), (float)(Screen.height / 7)), new GUIContent(" SIGN OUT", GPGStexSwitcher), askingPurpleWhich))
+            if (GUI.Button(new Rect(Screen.width / 28.5f, Screen.height / 1.8f, Screen.width / 2, Screen.height / 7), new GUIContent(" SIGN OUT", GPGStexSwitcher), askingPurpleWhich))
             {
                 SignOutInHS = true;
             }
@@ -483,25 +482,25 @@ public class GUIscript2 : MonoBehaviour
             string HScore10b = PlayerPrefs.GetString("0HScoreString2V2");
             string HScore11b = PlayerPrefs.GetString("0HScoreString3V2");
             string HScore12b = PlayerPrefs.GetString("0HScoreString4V2");
-            GUI.DrawTexture(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), askingBackgr);
+            GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), askingBackgr);
             yesnoMenu.normal.textColor = Color.white;
-            GUILayout.BeginArea(new Rect((float)0, Screen.height / 2 - Screen.height / 2.8f, (float)Screen.width, Screen.height / 1.2f), string.Empty, yesnoMenu);
-            GUILayout.BeginVertical(new GUILayoutOption[0]);
-            GUI.Label(new Rect(Screen.width / 2 - Screen.width / 4, (float)0, (float)(Screen.width / 2), (float)(Screen.height / 6)), "HIGH SCORES", yesnoMenu);
-            GUI.Label(new Rect(Screen.width / 2 - Screen.width / 2.15f, (float)(Screen.height / 8), (float)(Screen.width / 2), (float)(Screen.height / 6)), "Level 1......" + HScore1, yesnoMenu2);
-            GUI.Label(new Rect(Screen.width / 2 - Screen.width / 2.15f, Screen.height / 4.8f, (float)(Screen.width / 2), (float)(Screen.height / 6)), "Level 2......" + HScore2, yesnoMenu2);
-            GUI.Label(new Rect(Screen.width / 2 - Screen.width / 2.15f, Screen.height / 3.45f, (float)(Screen.width / 2), (float)(Screen.height / 6)), "Level 3......" + HScore3, yesnoMenu2);
-            GUI.Label(new Rect(Screen.width / 2 - Screen.width / 2.15f, Screen.height / 2.7f, (float)(Screen.width / 2), (float)(Screen.height / 6)), "Level 4......" + HScore4, yesnoMenu2);
-            GUI.Label(new Rect(Screen.width / 2 - Screen.width / 2.15f, Screen.height / 2.22f, (float)(Screen.width / 2), (float)(Screen.height / 6)), "Level 5......" + HScore5, yesnoMenu2);
-            GUI.Label(new Rect(Screen.width / 2 - Screen.width / 2.15f, Screen.height / 1.87f, (float)(Screen.width / 2), (float)(Screen.height / 6)), "Birthday..." + HScore7, yesnoMenu2);
-            GUI.Label(new Rect(Screen.width / 2 - Screen.width / 2.15f, Screen.height / 1.61f, (float)(Screen.width / 2), (float)(Screen.height / 6)), "Mazecraft.." + HScore6, yesnoMenu2);
+            GUILayout.BeginArea(new Rect(0, Screen.height / 2 - Screen.height / 2.8f, Screen.width, Screen.height / 1.2f), string.Empty, yesnoMenu);
+            GUILayout.BeginVertical();
+            GUI.Label(new Rect(Screen.width / 2 - Screen.width / 4, 0, Screen.width / 2, Screen.height / 6), "HIGH SCORES", yesnoMenu);
+            GUI.Label(new Rect(Screen.width / 2 - Screen.width / 2.15f, Screen.height / 8, Screen.width / 2, Screen.height / 6), "Level 1......" + HScore1, yesnoMenu2);
+            GUI.Label(new Rect(Screen.width / 2 - Screen.width / 2.15f, Screen.height / 4.8f, Screen.width / 2, Screen.height / 6), "Level 2......" + HScore2, yesnoMenu2);
+            GUI.Label(new Rect(Screen.width / 2 - Screen.width / 2.15f, Screen.height / 3.45f, Screen.width / 2, Screen.height / 6), "Level 3......" + HScore3, yesnoMenu2);
+            GUI.Label(new Rect(Screen.width / 2 - Screen.width / 2.15f, Screen.height / 2.7f, Screen.width / 2, Screen.height / 6), "Level 4......" + HScore4, yesnoMenu2);
+            GUI.Label(new Rect(Screen.width / 2 - Screen.width / 2.15f, Screen.height / 2.22f, Screen.width / 2, Screen.height / 6), "Level 5......" + HScore5, yesnoMenu2);
+            GUI.Label(new Rect(Screen.width / 2 - Screen.width / 2.15f, Screen.height / 1.87f, Screen.width / 2, Screen.height / 6), "Birthday..." + HScore7, yesnoMenu2);
+            GUI.Label(new Rect(Screen.width / 2 - Screen.width / 2.15f, Screen.height / 1.61f, Screen.width / 2, Screen.height / 6), "Mazecraft.." + HScore6, yesnoMenu2);
             // The second column sits just left of the centre (width / 50 back from the middle) and
             // uses the same row offsets as the first column, so rows line up.
-            GUI.Label(new Rect((float)(Screen.width / 2 - Screen.width / 50), (float)(Screen.height / 8), (float)(Screen.width / 2), (float)(Screen.height / 6)), "1. Blue......" + HScore8b, yesnoMenu2);
-            GUI.Label(new Rect((float)(Screen.width / 2 - Screen.width / 50), Screen.height / 4.8f, (float)(Screen.width / 2), (float)(Screen.height / 6)), "2. Gold......" + HScore9b, yesnoMenu2);
-            GUI.Label(new Rect((float)(Screen.width / 2 - Screen.width / 50), Screen.height / 3.45f, (float)(Screen.width / 2), (float)(Screen.height / 6)), "3. Glass....." + HScore10b, yesnoMenu2);
-            GUI.Label(new Rect((float)(Screen.width / 2 - Screen.width / 50), Screen.height / 2.7f, (float)(Screen.width / 2), (float)(Screen.height / 6)), "4. Science..." + HScore11b, yesnoMenu2);
-            GUI.Label(new Rect((float)(Screen.width / 2 - Screen.width / 50), Screen.height / 2.22f, (float)(Screen.width / 2), (float)(Screen.height / 6)), "5. Cosmo....." + HScore12b, yesnoMenu2);
+            GUI.Label(new Rect(Screen.width / 2 - Screen.width / 50, Screen.height / 8, Screen.width / 2, Screen.height / 6), "1. Blue......" + HScore8b, yesnoMenu2);
+            GUI.Label(new Rect(Screen.width / 2 - Screen.width / 50, Screen.height / 4.8f, Screen.width / 2, Screen.height / 6), "2. Gold......" + HScore9b, yesnoMenu2);
+            GUI.Label(new Rect(Screen.width / 2 - Screen.width / 50, Screen.height / 3.45f, Screen.width / 2, Screen.height / 6), "3. Glass....." + HScore10b, yesnoMenu2);
+            GUI.Label(new Rect(Screen.width / 2 - Screen.width / 50, Screen.height / 2.7f, Screen.width / 2, Screen.height / 6), "4. Science..." + HScore11b, yesnoMenu2);
+            GUI.Label(new Rect(Screen.width / 2 - Screen.width / 50, Screen.height / 2.22f, Screen.width / 2, Screen.height / 6), "5. Cosmo....." + HScore12b, yesnoMenu2);
             GUILayout.EndVertical();
             GUILayout.EndArea();
         }
@@ -512,18 +511,18 @@ public class GUIscript2 : MonoBehaviour
                 RateMenu = false;
                 menuStart = true;
             }
-            GUI.DrawTexture(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), askingBackgr);
+            GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), askingBackgr);
             GUI.DrawTexture(new Rect(Screen.width / 2 - Screen.width / 6.84f, Screen.height / 6.4f - Screen.height / 3.84f, Screen.width / 3.42f, Screen.height / 1.92f), starTex);
-            GUILayout.BeginArea(new Rect((float)(Screen.width / 2 - Screen.width / 4), Screen.height / 2 - Screen.height / 4.8f, (float)(Screen.width / 2), Screen.height / 2.4f), "If you enjoyed 3D Maze\n please leave us a good review! :)", askingRate);
-            GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-            if (GUI.Button(new Rect((float)0, Screen.height / 7.4f, (float)(Screen.width / 4), Screen.height / 4.8f), "Rate!", yesno))
+            GUILayout.BeginArea(new Rect(Screen.width / 2 - Screen.width / 4, Screen.height / 2 - Screen.height / 4.8f, Screen.width / 2, Screen.height / 2.4f), "If you enjoyed 3D Maze\n please leave us a good review! :)", askingRate);
+            GUILayout.BeginHorizontal();
+            if (GUI.Button(new Rect(0, Screen.height / 7.4f, Screen.width / 4, Screen.height / 4.8f), "Rate!", yesno))
             {
                 RateMenu = false;
                 menuStart = true;
                 MazeRated = true;
                 Application.OpenURL("market://details?id=" + "com.lorrorix.Maze");
             }
-            if (GUI.Button(new Rect((float)(Screen.width / 4 + 2), Screen.height / 7.4f, (float)(Screen.width / 4), Screen.height / 4.8f), "No thanks", yesno))
+            if (GUI.Button(new Rect(Screen.width / 4 + 2, Screen.height / 7.4f, Screen.width / 4, Screen.height / 4.8f), "No thanks", yesno))
             {
                 RateMenu = false;
                 menuStart = true;
@@ -542,13 +541,13 @@ public class GUIscript2 : MonoBehaviour
             // With speed 2, after 10 s the label sits 20 px above its start. It is clipped by the area.
             if (Event.current.type == EventType.Repaint)
                 offset -= Time.deltaTime * speed;
-            GUI.DrawTexture(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), askingBackgr);
+            GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), askingBackgr);
             yesnoMenu.normal.textColor = Color.white;
-            GUILayout.BeginArea(new Rect((float)(Screen.width / 2 - Screen.width / 3), Screen.height / 2 - Screen.height / 3.6f, Screen.width / 1.5f, Screen.height / 1.8f), string.Empty, yesnoMenu);
-            GUILayout.BeginVertical(new GUILayoutOption[0]);
+            GUILayout.BeginArea(new Rect(Screen.width / 2 - Screen.width / 3, Screen.height / 2 - Screen.height / 3.6f, Screen.width / 1.5f, Screen.height / 1.8f), string.Empty, yesnoMenu);
+            GUILayout.BeginVertical();
             // The label is taller than the area (heightCredits), so text past the visible window
             // stays hidden until the offset scrolls it in.
-            GUI.Label(new Rect((float)0, offset, Screen.width / 1.5f, heightCredits), CreditsTxt, yesnoMenu);
+            GUI.Label(new Rect(0, offset, Screen.width / 1.5f, heightCredits), CreditsTxt, yesnoMenu);
             GUILayout.EndVertical();
             GUILayout.EndArea();
         }
@@ -557,11 +556,11 @@ public class GUIscript2 : MonoBehaviour
             // Time.time counts from app start, not from opening this panel. The fade-in is only
             // visible if the panel opens within about 1.5 s of launch; later it draws at full
             // alpha.
-            smooth_intro = Mathf.SmoothStep((float)0, 1f, Time.time / 1.5f);
+            smooth_intro = Mathf.SmoothStep(0, 1f, Time.time / 1.5f);
             // PingPong makes the arrow alpha rise from 0 to 1 and fall back over a 3 s cycle.
-            intro_alpha = Mathf.PingPong(Time.time / 1.5f, (float)1);
+            intro_alpha = Mathf.PingPong(Time.time / 1.5f, 1);
             GUI.color = new Color(1f, 1f, 1f, smooth_intro);
-            GUI.DrawTexture(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), askingBackgr);
+            GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), askingBackgr);
             if (Event.current.type == EventType.KeyDown && Event.current.keyCode == KeyCode.Escape)
             {
                 chooseLevel = false;
@@ -593,66 +592,66 @@ public class GUIscript2 : MonoBehaviour
                 MinecraftTex = MinecraftTexUnlocked;
             }
             GUILayout.BeginArea(new Rect(Screen.width / 2 - Screen.width / 2.4f, Screen.height / 1.5f - Screen.height / 2, Screen.width / 1.2f, Screen.height / 1.1f), yesnoMenu);
-            GUILayout.BeginHorizontal(new GUILayoutOption[0]);
+            GUILayout.BeginHorizontal();
             // Scene build indices: 1 to 5 are the first page of levels, 6 and 7 the two bonus
             // levels, 8 to 12 the second page, and 0 the menu.
-            if (GUI.Button(new Rect((float)0, (float)0, (float)(Screen.width / 5), (float)(Screen.height / 3)), HedgeTex, buttonStajl))
+            if (GUI.Button(new Rect(0, 0, Screen.width / 5, Screen.height / 3), HedgeTex, buttonStajl))
             {
-                this.StartCoroutine_Auto(LoadALevel(1));
+                StartCoroutine(LoadALevel(1));
                 chooseLevel = false;
                 willLoad = true;
             }
-            if (GUI.Button(new Rect((float)(Screen.width / 5 + 10), (float)0, (float)(Screen.width / 5), (float)(Screen.height / 3)), DesertTexGray, buttonStajl))
+            if (GUI.Button(new Rect(Screen.width / 5 + 10, 0, Screen.width / 5, Screen.height / 3), DesertTexGray, buttonStajl))
             {
                 // A locked tile still responds to clicks but does nothing; the same key that
                 // swapped its texture decides whether it loads.
                 if (PlayerPrefs.HasKey("0HScoreHedge"))
                 {
-                    this.StartCoroutine_Auto(LoadALevel(2));
+                    StartCoroutine(LoadALevel(2));
                     chooseLevel = false;
                     willLoad = true;
                 }
             }
-            if (GUI.Button(new Rect(Screen.width / 2.45f + 10, (float)0, (float)(Screen.width / 5), (float)(Screen.height / 3)), RainyTexGray, buttonStajl))
+            if (GUI.Button(new Rect(Screen.width / 2.45f + 10, 0, Screen.width / 5, Screen.height / 3), RainyTexGray, buttonStajl))
             {
                 if (PlayerPrefs.HasKey("0HScore"))
                 {
-                    this.StartCoroutine_Auto(LoadALevel(3));
+                    StartCoroutine(LoadALevel(3));
                     chooseLevel = false;
                     willLoad = true;
                 }
             }
-            if (GUI.Button(new Rect(Screen.width / 1.62f + 10, (float)0, (float)(Screen.width / 5), (float)(Screen.height / 3)), CircleTexGray, buttonStajl))
+            if (GUI.Button(new Rect(Screen.width / 1.62f + 10, 0, Screen.width / 5, Screen.height / 3), CircleTexGray, buttonStajl))
             {
                 if (PlayerPrefs.HasKey("0HScoreRainy"))
                 {
-                    this.StartCoroutine_Auto(LoadALevel(4));
+                    StartCoroutine(LoadALevel(4));
                     chooseLevel = false;
                     willLoad = true;
                 }
             }
-            if (GUI.Button(new Rect((float)0, (float)(Screen.height / 3 + 10), (float)(Screen.width / 5), (float)(Screen.height / 3)), VolcanoTexGray, buttonStajl))
+            if (GUI.Button(new Rect(0, Screen.height / 3 + 10, Screen.width / 5, Screen.height / 3), VolcanoTexGray, buttonStajl))
             {
                 if (PlayerPrefs.HasKey("0HScoreCircle"))
                 {
-                    this.StartCoroutine_Auto(LoadALevel(5));
+                    StartCoroutine(LoadALevel(5));
                     chooseLevel = false;
                     willLoad = true;
                 }
             }
             // This tile always opens the video-unlock popup. If already unlocked, that popup loads
             // scene 7 directly.
-            if (GUI.Button(new Rect((float)(Screen.width / 5 + 10), (float)(Screen.height / 3 + 10), (float)(Screen.width / 5), (float)(Screen.height / 3)), MinecraftTex, buttonStajl))
+            if (GUI.Button(new Rect(Screen.width / 5 + 10, Screen.height / 3 + 10, Screen.width / 5, Screen.height / 3), MinecraftTex, buttonStajl))
             {
                 MinecraftPopup = true;
             }
-            if (GUI.Button(new Rect(Screen.width / 2.45f + 10, (float)(Screen.height / 3 + 10), (float)(Screen.width / 5), (float)(Screen.height / 3)), BirthdayTex, buttonStajl))
+            if (GUI.Button(new Rect(Screen.width / 2.45f + 10, Screen.height / 3 + 10, Screen.width / 5, Screen.height / 3), BirthdayTex, buttonStajl))
             {
                 MazeRetroPopup = true;
                 chooseLevel = false;
                 willLoad = true;
             }
-            if (GUI.Button(new Rect(Screen.width / 1.62f + 10, (float)(Screen.height / 3 + 10), (float)(Screen.width / 5), (float)(Screen.height / 3)), MazeRetroTex, buttonStajl))
+            if (GUI.Button(new Rect(Screen.width / 1.62f + 10, Screen.height / 3 + 10, Screen.width / 5, Screen.height / 3), MazeRetroTex, buttonStajl))
             {
                 MazeWarPopup = true;
             }
@@ -663,7 +662,7 @@ public class GUIscript2 : MonoBehaviour
             // session.
             if (!HideNewLevelsInfo && !PlayerPrefs.HasKey("Hide_NewLevInfo"))
             {
-                if (GUI.Button(new Rect(Screen.width / 1.6f, Screen.height / 2 - Screen.height / 1.9f, (float)(Screen.width / 2), (float)(Screen.height / 2)), NewLevelsInfoTex, string.Empty))
+                if (GUI.Button(new Rect(Screen.width / 1.6f, Screen.height / 2 - Screen.height / 1.9f, Screen.width / 2, Screen.height / 2), NewLevelsInfoTex, string.Empty))
                 {
                     HideNewLevelsInfo = true;
                     PlayerPrefs.SetString("Hide_NewLevInfo", "hnli");
@@ -672,7 +671,7 @@ public class GUIscript2 : MonoBehaviour
             // Only the right arrow pulses. GUI.color stays changed until the back-button block
             // resets it to opaque.
             GUI.color = new Color(1f, 1f, 1f, intro_alpha);
-            if (GUI.Button(new Rect(Screen.width / 1.095f, (float)(Screen.height / 2 - Screen.height / 14), (float)(Screen.width / 7), (float)(Screen.height / 7)), ArrowTex, string.Empty))
+            if (GUI.Button(new Rect(Screen.width / 1.095f, Screen.height / 2 - Screen.height / 14, Screen.width / 7, Screen.height / 7), ArrowTex, string.Empty))
             {
                 chooseLevel2 = true;
                 HideNewLevelsInfo = true;
@@ -681,7 +680,7 @@ public class GUIscript2 : MonoBehaviour
         }
         if (chooseLevel2)
         {
-            GUI.DrawTexture(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), askingBackgr);
+            GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), askingBackgr);
             if (Event.current.type == EventType.KeyDown && Event.current.keyCode == KeyCode.Escape)
             {
                 chooseLevel2 = false;
@@ -706,45 +705,45 @@ public class GUIscript2 : MonoBehaviour
                 CosmoTexGray = CosmoTex;
             }
             GUILayout.BeginArea(new Rect(Screen.width / 2 - Screen.width / 2.4f, Screen.height / 1.5f - Screen.height / 2, Screen.width / 1.2f, Screen.height / 1.1f), yesnoMenu);
-            GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-            if (GUI.Button(new Rect((float)0, (float)0, (float)(Screen.width / 5), (float)(Screen.height / 3)), BlueTex, buttonStajl))
+            GUILayout.BeginHorizontal();
+            if (GUI.Button(new Rect(0, 0, Screen.width / 5, Screen.height / 3), BlueTex, buttonStajl))
             {
-                this.StartCoroutine_Auto(LoadALevel(8));
+                StartCoroutine(LoadALevel(8));
                 chooseLevel2 = false;
                 willLoad = true;
             }
-            if (GUI.Button(new Rect((float)(Screen.width / 5 + 10), (float)0, (float)(Screen.width / 5), (float)(Screen.height / 3)), GoldTexGray, buttonStajl))
+            if (GUI.Button(new Rect(Screen.width / 5 + 10, 0, Screen.width / 5, Screen.height / 3), GoldTexGray, buttonStajl))
             {
                 if (PlayerPrefs.HasKey("0HScore0V2"))
                 {
-                    this.StartCoroutine_Auto(LoadALevel(9));
+                    StartCoroutine(LoadALevel(9));
                     chooseLevel2 = false;
                     willLoad = true;
                 }
             }
-            if (GUI.Button(new Rect(Screen.width / 2.45f + 10, (float)0, (float)(Screen.width / 5), (float)(Screen.height / 3)), GlassTexGray, buttonStajl))
+            if (GUI.Button(new Rect(Screen.width / 2.45f + 10, 0, Screen.width / 5, Screen.height / 3), GlassTexGray, buttonStajl))
             {
                 if (PlayerPrefs.HasKey("0HScore1V2"))
                 {
-                    this.StartCoroutine_Auto(LoadALevel(10));
+                    StartCoroutine(LoadALevel(10));
                     chooseLevel2 = false;
                     willLoad = true;
                 }
             }
-            if (GUI.Button(new Rect(Screen.width / 1.62f + 10, (float)0, (float)(Screen.width / 5), (float)(Screen.height / 3)), ScienceTexGray, buttonStajl))
+            if (GUI.Button(new Rect(Screen.width / 1.62f + 10, 0, Screen.width / 5, Screen.height / 3), ScienceTexGray, buttonStajl))
             {
                 if (PlayerPrefs.HasKey("0HScore2V2"))
                 {
-                    this.StartCoroutine_Auto(LoadALevel(11));
+                    StartCoroutine(LoadALevel(11));
                     chooseLevel2 = false;
                     willLoad = true;
                 }
             }
-            if (GUI.Button(new Rect((float)0, (float)(Screen.height / 3 + 10), (float)(Screen.width / 5), (float)(Screen.height / 3)), CosmoTexGray, buttonStajl))
+            if (GUI.Button(new Rect(0, Screen.height / 3 + 10, Screen.width / 5, Screen.height / 3), CosmoTexGray, buttonStajl))
             {
                 if (PlayerPrefs.HasKey("0HScore3V2"))
                 {
-                    this.StartCoroutine_Auto(LoadALevel(12));
+                    StartCoroutine(LoadALevel(12));
                     chooseLevel2 = false;
                     willLoad = true;
                 }
@@ -753,9 +752,9 @@ public class GUIscript2 : MonoBehaviour
             GUILayout.EndArea();
             // Recomputed here because the first page's block, which also sets it, does not run
             // while this page is showing.
-            intro_alpha = Mathf.PingPong(Time.time / 1.5f, (float)1);
+            intro_alpha = Mathf.PingPong(Time.time / 1.5f, 1);
             GUI.color = new Color(1f, 1f, 1f, intro_alpha);
-            if (GUI.Button(new Rect((float)0, (float)(Screen.height / 2 - Screen.height / 14), (float)(Screen.width / 7), (float)(Screen.height / 7)), ArrowLeftTex, string.Empty))
+            if (GUI.Button(new Rect(0, Screen.height / 2 - Screen.height / 14, Screen.width / 7, Screen.height / 7), ArrowLeftTex, string.Empty))
             {
                 chooseLevel2 = false;
                 chooseLevel = true;
@@ -763,20 +762,20 @@ public class GUIscript2 : MonoBehaviour
         }
         if (MazeWarPopup)
         {
-            GUI.DrawTexture(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), askingBackgr);
+            GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), askingBackgr);
             chooseLevel = false;
             // The store button draws only its GPWarbutton style, with no text; the area title
             // carries the message.
-            GUILayout.BeginArea(new Rect((float)(Screen.width / 2 - Screen.width / 4), Screen.height / 2 - Screen.height / 4.8f, (float)(Screen.width / 2), Screen.height / 2.4f), "Check our new game - Pixel Labyrinth!", asking);
-            GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-            if (GUI.Button(new Rect((float)0, Screen.height / 7.4f, (float)(Screen.width / 4), Screen.height / 7.4f), string.Empty, GPWarbutton))
+            GUILayout.BeginArea(new Rect(Screen.width / 2 - Screen.width / 4, Screen.height / 2 - Screen.height / 4.8f, Screen.width / 2, Screen.height / 2.4f), "Check our new game - Pixel Labyrinth!", asking);
+            GUILayout.BeginHorizontal();
+            if (GUI.Button(new Rect(0, Screen.height / 7.4f, Screen.width / 4, Screen.height / 7.4f), string.Empty, GPWarbutton))
             {
                 MazeWarGPon = true;
                 Application.OpenURL("market://details?id=" + "com.lorrorix.Mazecrafter");
                 MazeWarPopup = false;
                 chooseLevel = true;
             }
-            if (GUI.Button(new Rect((float)(Screen.width / 4 + 2), Screen.height / 7.4f, (float)(Screen.width / 4), Screen.height / 7.4f), "Return", yesno))
+            if (GUI.Button(new Rect(Screen.width / 4 + 2, Screen.height / 7.4f, Screen.width / 4, Screen.height / 7.4f), "Return", yesno))
             {
                 MazeWarPopup = false;
                 chooseLevel = true;
@@ -786,15 +785,15 @@ public class GUIscript2 : MonoBehaviour
         }
         if (MazeRetroPopup)
         {
-            GUI.DrawTexture(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), promoBirthday);
+            GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), promoBirthday);
             chooseLevel = false;
-            GUILayout.BeginArea(new Rect((float)(Screen.width / 2 - Screen.width / 4), Screen.height / 2 - Screen.height / 4.8f, Screen.width / 2.2f, Screen.height / 2.4f), "Like 3D Maze to unlock!", askingRate);
-            GUILayout.BeginHorizontal(new GUILayoutOption[0]);
+            GUILayout.BeginArea(new Rect(Screen.width / 2 - Screen.width / 4, Screen.height / 2 - Screen.height / 4.8f, Screen.width / 2.2f, Screen.height / 2.4f), "Like 3D Maze to unlock!", askingRate);
+            GUILayout.BeginHorizontal();
             // Once "Unlocked_Birthday" is set, the popup skips its buttons and starts loading
             // scene 6, on the first pass only. Pressing the like button sets that key for good.
             if (!PlayerPrefs.HasKey("Unlocked_Birthday"))
             {
-                if (GUI.Button(new Rect((float)0, Screen.height / 7.4f, Screen.width / 4.5f, Screen.height / 6.4f), string.Empty, GPbutton))
+                if (GUI.Button(new Rect(0, Screen.height / 7.4f, Screen.width / 4.5f, Screen.height / 6.4f), string.Empty, GPbutton))
                 {
                     MazeRetroGPon = true;
                     Application.OpenURL("fb://page/100000000000000");
@@ -808,9 +807,9 @@ public class GUIscript2 : MonoBehaviour
                     chooseLevel = true;
                 }
             }
-            else if (RuntimeServices.EqualityOperator(async, null))
+            else if (async == null)
             {
-                this.StartCoroutine_Auto(LoadALevel(6));
+                StartCoroutine(LoadALevel(6));
             }
             GUILayout.EndHorizontal();
             GUILayout.EndArea();
@@ -827,10 +826,10 @@ public class GUIscript2 : MonoBehaviour
                     MinecraftPopup = false;
                     chooseLevel = true;
                 }
-                GUI.DrawTexture(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), promoMinecraft);
-                GUILayout.BeginArea(new Rect((float)(Screen.width / 2 - Screen.width / 3), Screen.height / 2 - Screen.height / 4.8f, Screen.width / 1.5f, Screen.height / 2.4f), "WATCH VIDEO CLIP AND UNLOCK MAZECRAFT LEVEL!", asking);
-                GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-                if (GUI.Button(new Rect(Screen.width / 2 - Screen.width / 3.5f, Screen.height / 7.4f, (float)(Screen.width / 4), Screen.height / 6.4f), "- PLAY -", Playbutton))
+                GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), promoMinecraft);
+                GUILayout.BeginArea(new Rect(Screen.width / 2 - Screen.width / 3, Screen.height / 2 - Screen.height / 4.8f, Screen.width / 1.5f, Screen.height / 2.4f), "WATCH VIDEO CLIP AND UNLOCK MAZECRAFT LEVEL!", asking);
+                GUILayout.BeginHorizontal();
+                if (GUI.Button(new Rect(Screen.width / 2 - Screen.width / 3.5f, Screen.height / 7.4f, Screen.width / 4, Screen.height / 6.4f), "- PLAY -", Playbutton))
                 {
                     // showVideoAd is only a request flag; playing the ad and setting "AdFinished"
                     // happen elsewhere.
@@ -841,9 +840,9 @@ public class GUIscript2 : MonoBehaviour
                 GUILayout.EndHorizontal();
                 GUILayout.EndArea();
             }
-            else if (RuntimeServices.EqualityOperator(async, null))
+            else if (async == null)
             {
-                this.StartCoroutine_Auto(LoadALevel(7));
+                StartCoroutine(LoadALevel(7));
             }
         }
         // One shared back button serves every menu panel. From the high-score list it steps back
@@ -852,8 +851,8 @@ public class GUIscript2 : MonoBehaviour
         {
             // Restores full opacity after the level-select fade and arrow pulse, so the back
             // button is never faded.
-            GUI.color = new Color(1f, 1f, 1f, (float)1);
-            if (GUI.Button(new Rect(Screen.width / 85.4f, (float)(Screen.height / 48), Screen.width / 13.34f, Screen.height / 7.5f), string.Empty, pauseStyleSwitch))
+            GUI.color = new Color(1f, 1f, 1f, 1);
+            if (GUI.Button(new Rect(Screen.width / 85.4f, Screen.height / 48, Screen.width / 13.34f, Screen.height / 7.5f), string.Empty, pauseStyleSwitch))
             {
                 if (HighScoresWindow)
                 {
@@ -876,7 +875,7 @@ public class GUIscript2 : MonoBehaviour
         // reports the level finished.
         if (!scriptEndTimer.EndOfLevel && whatLevelIsLoaded != "menu")
         {
-            if (GUI.Button(new Rect(Screen.width / 85.4f, (float)(Screen.height / 46), (float)PlayPauseWidth, (float)PlayPauseHeight), string.Empty, pauseStyleSwitch))
+            if (GUI.Button(new Rect(Screen.width / 85.4f, Screen.height / 46, PlayPauseWidth, PlayPauseHeight), string.Empty, pauseStyleSwitch))
             {
                 // The button toggles pause but always sets exitToMM, so the dialog opens with both
                 // pausing and unpausing. The Resume button closes it.
@@ -885,16 +884,16 @@ public class GUIscript2 : MonoBehaviour
             }
             if (exitToMM)
             {
-                GUILayout.BeginArea(new Rect((float)(Screen.width / 2 - Screen.width / 4), Screen.height / 2 - Screen.height / 4.8f, (float)(Screen.width / 2), Screen.height / 2.4f), string.Empty, asking);
-                GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-                if (GUI.Button(new Rect((float)0, Screen.height / 7.4f, (float)(Screen.width / 4), Screen.height / 4.8f), "Main Menu", yesno))
+                GUILayout.BeginArea(new Rect(Screen.width / 2 - Screen.width / 4, Screen.height / 2 - Screen.height / 4.8f, Screen.width / 2, Screen.height / 2.4f), string.Empty, asking);
+                GUILayout.BeginHorizontal();
+                if (GUI.Button(new Rect(0, Screen.height / 7.4f, Screen.width / 4, Screen.height / 4.8f), "Main Menu", yesno))
                 {
-                    this.StartCoroutine_Auto(LoadALevel(0));
+                    StartCoroutine(LoadALevel(0));
                     // Disables script2 on the end timer while the menu scene loads in the
                     // background, since the level keeps running until the load completes.
                     scriptEndTimer.script2.enabled = false;
                 }
-                if (GUI.Button(new Rect((float)(Screen.width / 4 + 2), Screen.height / 7.4f, (float)(Screen.width / 4), Screen.height / 4.8f), "Resume", yesno))
+                if (GUI.Button(new Rect(Screen.width / 4 + 2, Screen.height / 7.4f, Screen.width / 4, Screen.height / 4.8f), "Resume", yesno))
                 {
                     exitToMM = false;
                     pausefunction = false;
@@ -906,14 +905,14 @@ public class GUIscript2 : MonoBehaviour
             // the current scene by name.
             if (exitToMMvolcano)
             {
-                GUILayout.BeginArea(new Rect((float)(Screen.width / 2 - Screen.width / 4), Screen.height / 2 - Screen.height / 4.8f, (float)(Screen.width / 2), Screen.height / 2.4f), string.Empty, asking);
-                GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-                if (GUI.Button(new Rect((float)0, Screen.height / 7.4f, (float)(Screen.width / 4), Screen.height / 4.8f), "Main Menu", yesno))
+                GUILayout.BeginArea(new Rect(Screen.width / 2 - Screen.width / 4, Screen.height / 2 - Screen.height / 4.8f, Screen.width / 2, Screen.height / 2.4f), string.Empty, asking);
+                GUILayout.BeginHorizontal();
+                if (GUI.Button(new Rect(0, Screen.height / 7.4f, Screen.width / 4, Screen.height / 4.8f), "Main Menu", yesno))
                 {
-                    this.StartCoroutine_Auto(LoadALevel(0));
+                    StartCoroutine(LoadALevel(0));
                     scriptEndTimer.script2.enabled = false;
                 }
-                if (GUI.Button(new Rect((float)(Screen.width / 4 + 2), Screen.height / 7.4f, (float)(Screen.width / 4), Screen.height / 4.8f), "Play Again", yesno))
+                if (GUI.Button(new Rect(Screen.width / 4 + 2, Screen.height / 7.4f, Screen.width / 4, Screen.height / 4.8f), "Play Again", yesno))
                 {
                     Application.LoadLevel(whatLevelIsLoaded);
                 }
@@ -923,11 +922,11 @@ public class GUIscript2 : MonoBehaviour
         }
         if (LackOfInternetPopup)
         {
-            GUI.DrawTexture(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), promoMinecraft);
+            GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), promoMinecraft);
             chooseLevel = false;
-            GUILayout.BeginArea(new Rect((float)(Screen.width / 2 - Screen.width / 4), Screen.height / 2 - Screen.height / 4.8f, (float)(Screen.width / 2), Screen.height / 2.4f), "No Internet connection\nor ads to be displayed. Sorry", askingRate);
-            GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-            if (GUI.Button(new Rect((float)(Screen.width / 8), Screen.height / 7.4f, (float)(Screen.width / 4), Screen.height / 4.8f), "OK", yesno))
+            GUILayout.BeginArea(new Rect(Screen.width / 2 - Screen.width / 4, Screen.height / 2 - Screen.height / 4.8f, Screen.width / 2, Screen.height / 2.4f), "No Internet connection\nor ads to be displayed. Sorry", askingRate);
+            GUILayout.BeginHorizontal();
+            if (GUI.Button(new Rect(Screen.width / 8, Screen.height / 7.4f, Screen.width / 4, Screen.height / 4.8f), "OK", yesno))
             {
                 chooseLevel = true;
                 LackOfInternetPopup = false;
@@ -937,23 +936,23 @@ public class GUIscript2 : MonoBehaviour
         }
         // async is set only by LoadALevel. From the first load request onward, the loading overlay
         // covers everything drawn earlier in this pass until the scene switches.
-        if (!RuntimeServices.EqualityOperator(async, null))
+        if (async != null)
         {
             // With fullHD set, the overlay is skipped and the load happens without a loading
             // screen.
             if (!fullHD)
             {
-                GUI.DrawTexture(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), loadingBackground);
-                GUI.Label(new Rect((float)(Screen.width / 2 - Screen.width / 4), (float)(Screen.height / 2 - Screen.height / 4), (float)(Screen.width / 2), (float)(Screen.height / 2)), "LOADING...", procenty);
+                GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), loadingBackground);
+                GUI.Label(new Rect(Screen.width / 2 - Screen.width / 4, Screen.height / 2 - Screen.height / 4, Screen.width / 2, Screen.height / 2), "LOADING...", procenty);
             }
         }
         // Drawn last, so the start-of-level notice sits on top of the pause controls. It stays
         // until dismissed here or by Escape.
         if (whatLevelIsLoaded == "level3" && volcanoPopup)
         {
-            GUILayout.BeginArea(new Rect((float)(Screen.width / 2 - Screen.width / 4), Screen.height / 2 - Screen.height / 4.8f, (float)(Screen.width / 2), Screen.height / 2.4f), "You have 10 minutes to volcano eruption\nHurry up!", asking);
-            GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-            if (GUI.Button(new Rect((float)(Screen.width / 8), Screen.height / 7.4f, (float)(Screen.width / 4), Screen.height / 4.8f), "OK", yesno))
+            GUILayout.BeginArea(new Rect(Screen.width / 2 - Screen.width / 4, Screen.height / 2 - Screen.height / 4.8f, Screen.width / 2, Screen.height / 2.4f), "You have 10 minutes to volcano eruption\nHurry up!", asking);
+            GUILayout.BeginHorizontal();
+            if (GUI.Button(new Rect(Screen.width / 8, Screen.height / 7.4f, Screen.width / 4, Screen.height / 4.8f), "OK", yesno))
             {
                 CloseVolcanoPopup();
             }
@@ -1005,7 +1004,7 @@ public class GUIscript2 : MonoBehaviour
                 PlayerPrefs.SetString("Mute", "Muting");
                 soundStyleSwitch = soundStyleMuted;
                 stopMassMute = false;
-                AudioListener.volume = (float)0;
+                AudioListener.volume = 0;
                 muteForGA = true;
             }
         }

@@ -12,7 +12,7 @@ public class circle_cameraBegin : MonoBehaviour
 
 	public virtual void Start()
 	{
-		StartCoroutine_Auto(BeginCamera());
+		StartCoroutine(BeginCamera());
 	}
 
 	// Update is called once per frame
