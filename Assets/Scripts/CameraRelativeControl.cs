@@ -38,8 +38,8 @@ public class CameraRelativeControl : MonoBehaviour
 	{
 		LevName = Application.loadedLevelName;
 
-		thisTransform = (Transform)GetComponent(typeof(Transform));
-		character = (CharacterController)GetComponent(typeof(CharacterController));
+		thisTransform = GetComponent<Transform>();
+		character = GetComponent<CharacterController>();
 
 		touchZone = new Rect(0, 0, Screen.width, Screen.height);
 

@@ -36,7 +36,7 @@ public class clickToShowBanner : MonoBehaviour {
         }
 
         // Update calls x and GS every frame, so both objects must exist or Update throws.
-        x = (AdmobVNTIS)GameObject.Find("AdmobVNTISObject").GetComponent("AdmobVNTIS");
+        x = GameObject.Find("AdmobVNTISObject").GetComponent<AdmobVNTIS>();
 
         //Analytics
         if (currentLevelAdmob == "menu" && GoogleAnalytics.instance)

@@ -8,7 +8,7 @@ public class clicktoloadinterstitial : MonoBehaviour {
 	void Start () {
 
 		// Needs an object named AdmobVNTISInterstitialObject in the scene, or this throws.
-		xy = (AdmobVNTIS_Interstitial)GameObject.Find("AdmobVNTISInterstitialObject").GetComponent("AdmobVNTIS_Interstitial");
+		xy = GameObject.Find("AdmobVNTISInterstitialObject").GetComponent<AdmobVNTIS_Interstitial>();
 		xy.showInterstitial ();
 	}
 	

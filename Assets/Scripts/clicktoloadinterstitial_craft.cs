@@ -9,7 +9,7 @@ public class clicktoloadinterstitial_craft : MonoBehaviour {
 		// onward.
 		if (PlayerPrefs.HasKey ("Admob_craft"))
 		{
-			xy = (AdmobVNTIS_Interstitial)GameObject.Find ("AdmobVNTISInterstitialObject").GetComponent ("AdmobVNTIS_Interstitial");
+			xy = GameObject.Find ("AdmobVNTISInterstitialObject").GetComponent<AdmobVNTIS_Interstitial> ();
 			xy.showInterstitial ();
 		}
 		PlayerPrefs.SetString ("Admob_craft", "Ad_Cr");

@@ -8,7 +8,7 @@ public class wrongwaytrigger : MonoBehaviour
 	/// Requires a Point component on the same object; entering by any collider enables it.
 	/// </summary>
 	public virtual void  OnTriggerEnter ( Collider collision  ){
-		 ((Point)GetComponent(typeof(Point))).enabled = true;
+		 GetComponent<Point>().enabled = true;
 	}
 	
 	public virtual void Main (){
