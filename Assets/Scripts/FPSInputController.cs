@@ -13,10 +13,6 @@ public class FPSInputController : MonoBehaviour
 {
     private CharacterMotor motor;
     
-    public FPSInputController()
-    {
-    }
-    
     public virtual void  Awake()
     {
         motor = GetComponent<CharacterMotor>();
@@ -29,19 +25,15 @@ public class FPSInputController : MonoBehaviour
         if (directionVector != Vector3.zero)
         {
             float directionLength = directionVector.magnitude;
-            directionVector = (directionVector / directionLength);
+            directionVector = directionVector / directionLength;
             // Clamp to 1 so diagonals aren't faster, then square for finer low-speed control:
             // length 0.5 gives 0.25.
             directionLength = Mathf.Min(1, directionLength);
-            directionLength = (directionLength * directionLength);
-            directionVector = (directionVector * directionLength);
+            directionLength = directionLength * directionLength;
+            directionVector = directionVector * directionLength;
         }
         // Rotates local input into world space.
-        motor.inputMoveDirection = (transform.rotation * directionVector);
+        motor.inputMoveDirection = transform.rotation * directionVector;
         motor.inputJump = Input.GetButton("Jump");
-    }
-    
-    public virtual void  Main()
-    {
     }
 }

@@ -11,7 +11,4 @@ public class SimpleRotate : MonoBehaviour
 	    // Time.time.
 	    transform.localEulerAngles = (speed * Time.time);
 	}
-	
-	public virtual void Main () {
-	}
 }

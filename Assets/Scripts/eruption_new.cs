@@ -83,7 +83,7 @@ public class eruption_new : MonoBehaviour
 	    
 	    musicSwitcherScript.StopAllAudio();
 	    musicSwitcherScript.WaterSound();
-	    DirLight.intensity = 0.55f;;
+	    DirLight.intensity = 0.55f;
 	    Terrain.activeTerrain.heightmapPixelError = 5;
 	    
         BoatEmpty.SetActiveRecursively(false);
@@ -112,8 +112,5 @@ public class eruption_new : MonoBehaviour
 	    yield return new WaitForSeconds(6);
 	    EndTimer2Script.EndOfLevel = true;
     }
-	}
-	
-	public virtual void Main (){
 	}
 }

@@ -15,7 +15,4 @@ public class fall : MonoBehaviour
             collidingObject.gameObject.transform.rotation = spawnPoint.transform.rotation;
         }
     }
-	
-	public virtual void Main (){
-	}
 }

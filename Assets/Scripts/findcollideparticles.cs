@@ -42,7 +42,4 @@ using UnityEngine;
         // Assigning the shorter array is what drops the particles not listed in collIndex.
         particleEmitter.particles = newParticles;
     }
-    
-	public virtual void Main (){
-	}
 }

@@ -142,7 +142,4 @@ if (!PlayerPrefs.HasKey("FirstTimeInfo2"))
     		Destroy (gameObject);
     	}
   }
-	
-	public virtual void Main (){
-	}
 }

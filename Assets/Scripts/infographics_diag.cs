@@ -50,7 +50,4 @@ public class infographics_diag : MonoBehaviour
    }
     	
     }
-	
-	public virtual void Main (){
-	}
 }

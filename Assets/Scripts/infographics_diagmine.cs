@@ -50,7 +50,4 @@ public class infographics_diagmine : MonoBehaviour
    }
     	
     }
-	
-	public virtual void Main (){
-	}
 }

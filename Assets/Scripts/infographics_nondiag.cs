@@ -50,7 +50,4 @@ public class infographics_nondiag : MonoBehaviour
    }
     	
     }
-	
-	public virtual void Main (){
-	}
 }

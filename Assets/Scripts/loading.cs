@@ -3,6 +3,4 @@ using UnityEngine;
 [System.Serializable]
 public class loading : MonoBehaviour
 {
-	public virtual void Main (){
-	}
 }

@@ -11,7 +11,4 @@ public virtual void  Start (){
 public virtual void  Update (){
 	
 }
-
-public virtual void Main (){
-}
 }

@@ -3,6 +3,4 @@ using UnityEngine;
 [System.Serializable]
 public class rayCast : MonoBehaviour
 {
-	public virtual void Main (){
-	}
 }

@@ -32,7 +32,4 @@ public float xSpeed = 1;
 	}
 
 }
-
-	public virtual void Main (){
-	}
 }

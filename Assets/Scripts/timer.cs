@@ -143,8 +143,4 @@ public class timer : MonoBehaviour
         // Any collider starts the timer; re-entry while running does not reset startTime.
         timerStart = true;
     }
-    
-    public virtual void  Main()
-    {
-    }
 }

@@ -10,7 +10,4 @@ public class wrongwaytrigger : MonoBehaviour
 	public virtual void  OnTriggerEnter ( Collider collision  ){
 		 GetComponent<Point>().enabled = true;
 	}
-	
-	public virtual void Main (){
-	}
 }
