@@ -95,20 +95,20 @@ public class EndLevel : MonoBehaviour
 	{
 		if (EndTimer2Script.EndOfLevel == true)
 		{
-			string nextLev = Application.loadedLevelName;
+			string currentLevel = Application.loadedLevelName;
 
 			// Integer division: for example, a 1280-wide screen gives a 21 px horizontal offset
 			// for the score text.
-			int boxWidth = Screen.width/60;
+			int offsetX = Screen.width/60;
 
-			Vector2 cow = Score3DStyle.contentOffset;
+			Vector2 scoreOffset = Score3DStyle.contentOffset;
 
-			cow.x = boxWidth; //offset X
+			scoreOffset.x = offsetX; //offset X
 
-			Score3DStyle.contentOffset = cow;
+			Score3DStyle.contentOffset = scoreOffset;
 
 			// The scene named "level3" labels the finish time differently.
-			if (nextLev != "level3")
+			if (currentLevel != "level3")
 			{
 
 				EndInfoScore = "YOUR TIME: ";
@@ -157,7 +157,7 @@ public class EndLevel : MonoBehaviour
 
 				// "Play again" reloads the scene by name and leaves EndOfLevel unchanged here.
 				if (GUI.Button(new Rect(Screen.width/3.6f + 2, Screen.height/5.5f, Screen.width/3.6f,Screen.height/4.8f),"Play again",asking))
-					Application.LoadLevel(nextLev);
+					Application.LoadLevel(currentLevel);
 			}else
 			{
 				if (Event.current.type == EventType.KeyUp && Event.current.keyCode == KeyCode.Escape)
@@ -175,7 +175,7 @@ public class EndLevel : MonoBehaviour
 
 				}
 				if (GUI.Button(new Rect(Screen.width/3.6f + 2, Screen.height/5.5f, Screen.width/3.6f,Screen.height/4.8f),"Play again",asking))
-					Application.LoadLevel(nextLev);
+					Application.LoadLevel(currentLevel);
 
 			}
 

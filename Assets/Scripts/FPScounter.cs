@@ -33,7 +33,7 @@ public class FPScounter : MonoBehaviour
 		if (timeleft <= 0.0)
 		{
 			// display two fractional digits (f2 format)
-			this.guiText.text = "" + (accum / frames).ToString("f2");
+			this.guiText.text = (accum / frames).ToString("f2");
 						timeleft = updateInterval;
 			accum = 0;
 			frames = 0;

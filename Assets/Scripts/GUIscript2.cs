@@ -470,37 +470,37 @@ public class GUIscript2 : MonoBehaviour
             }
             // Each level keeps a display string under a "0HScoreString..." key, separate from the
             // "0HScore..." keys that gate unlocking. A level never finished shows an empty string.
-            string HScore1 = PlayerPrefs.GetString("0HScoreStringHedge");
-            string HScore2 = PlayerPrefs.GetString("0HScoreString");
-            string HScore3 = PlayerPrefs.GetString("0HScoreStringRainy");
-            string HScore4 = PlayerPrefs.GetString("0HScoreStringCircle");
-            string HScore5 = PlayerPrefs.GetString("0HScoreStringVolcano");
-            string HScore7 = PlayerPrefs.GetString("0HScoreStringBirthday");
-            string HScore6 = PlayerPrefs.GetString("0HScoreStringMinecraft");
-            string HScore8b = PlayerPrefs.GetString("0HScoreString0V2");
-            string HScore9b = PlayerPrefs.GetString("0HScoreString1V2");
-            string HScore10b = PlayerPrefs.GetString("0HScoreString2V2");
-            string HScore11b = PlayerPrefs.GetString("0HScoreString3V2");
-            string HScore12b = PlayerPrefs.GetString("0HScoreString4V2");
+            string HScoreHedge = PlayerPrefs.GetString("0HScoreStringHedge");
+            string HScoreDesert = PlayerPrefs.GetString("0HScoreString");
+            string HScoreRainy = PlayerPrefs.GetString("0HScoreStringRainy");
+            string HScoreCircle = PlayerPrefs.GetString("0HScoreStringCircle");
+            string HScoreVolcano = PlayerPrefs.GetString("0HScoreStringVolcano");
+            string HScoreBirthday = PlayerPrefs.GetString("0HScoreStringBirthday");
+            string HScoreMinecraft = PlayerPrefs.GetString("0HScoreStringMinecraft");
+            string HScoreBlue = PlayerPrefs.GetString("0HScoreString0V2");
+            string HScoreGold = PlayerPrefs.GetString("0HScoreString1V2");
+            string HScoreGlass = PlayerPrefs.GetString("0HScoreString2V2");
+            string HScoreScience = PlayerPrefs.GetString("0HScoreString3V2");
+            string HScoreCosmo = PlayerPrefs.GetString("0HScoreString4V2");
             GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), askingBackgr);
             yesnoMenu.normal.textColor = Color.white;
             GUILayout.BeginArea(new Rect(0, Screen.height / 2 - Screen.height / 2.8f, Screen.width, Screen.height / 1.2f), string.Empty, yesnoMenu);
             GUILayout.BeginVertical();
             GUI.Label(new Rect(Screen.width / 2 - Screen.width / 4, 0, Screen.width / 2, Screen.height / 6), "HIGH SCORES", yesnoMenu);
-            GUI.Label(new Rect(Screen.width / 2 - Screen.width / 2.15f, Screen.height / 8, Screen.width / 2, Screen.height / 6), "Level 1......" + HScore1, yesnoMenu2);
-            GUI.Label(new Rect(Screen.width / 2 - Screen.width / 2.15f, Screen.height / 4.8f, Screen.width / 2, Screen.height / 6), "Level 2......" + HScore2, yesnoMenu2);
-            GUI.Label(new Rect(Screen.width / 2 - Screen.width / 2.15f, Screen.height / 3.45f, Screen.width / 2, Screen.height / 6), "Level 3......" + HScore3, yesnoMenu2);
-            GUI.Label(new Rect(Screen.width / 2 - Screen.width / 2.15f, Screen.height / 2.7f, Screen.width / 2, Screen.height / 6), "Level 4......" + HScore4, yesnoMenu2);
-            GUI.Label(new Rect(Screen.width / 2 - Screen.width / 2.15f, Screen.height / 2.22f, Screen.width / 2, Screen.height / 6), "Level 5......" + HScore5, yesnoMenu2);
-            GUI.Label(new Rect(Screen.width / 2 - Screen.width / 2.15f, Screen.height / 1.87f, Screen.width / 2, Screen.height / 6), "Birthday..." + HScore7, yesnoMenu2);
-            GUI.Label(new Rect(Screen.width / 2 - Screen.width / 2.15f, Screen.height / 1.61f, Screen.width / 2, Screen.height / 6), "Mazecraft.." + HScore6, yesnoMenu2);
+            GUI.Label(new Rect(Screen.width / 2 - Screen.width / 2.15f, Screen.height / 8, Screen.width / 2, Screen.height / 6), "Level 1......" + HScoreHedge, yesnoMenu2);
+            GUI.Label(new Rect(Screen.width / 2 - Screen.width / 2.15f, Screen.height / 4.8f, Screen.width / 2, Screen.height / 6), "Level 2......" + HScoreDesert, yesnoMenu2);
+            GUI.Label(new Rect(Screen.width / 2 - Screen.width / 2.15f, Screen.height / 3.45f, Screen.width / 2, Screen.height / 6), "Level 3......" + HScoreRainy, yesnoMenu2);
+            GUI.Label(new Rect(Screen.width / 2 - Screen.width / 2.15f, Screen.height / 2.7f, Screen.width / 2, Screen.height / 6), "Level 4......" + HScoreCircle, yesnoMenu2);
+            GUI.Label(new Rect(Screen.width / 2 - Screen.width / 2.15f, Screen.height / 2.22f, Screen.width / 2, Screen.height / 6), "Level 5......" + HScoreVolcano, yesnoMenu2);
+            GUI.Label(new Rect(Screen.width / 2 - Screen.width / 2.15f, Screen.height / 1.87f, Screen.width / 2, Screen.height / 6), "Birthday..." + HScoreBirthday, yesnoMenu2);
+            GUI.Label(new Rect(Screen.width / 2 - Screen.width / 2.15f, Screen.height / 1.61f, Screen.width / 2, Screen.height / 6), "Mazecraft.." + HScoreMinecraft, yesnoMenu2);
             // The second column sits just left of the centre (width / 50 back from the middle) and
             // uses the same row offsets as the first column, so rows line up.
-            GUI.Label(new Rect(Screen.width / 2 - Screen.width / 50, Screen.height / 8, Screen.width / 2, Screen.height / 6), "1. Blue......" + HScore8b, yesnoMenu2);
-            GUI.Label(new Rect(Screen.width / 2 - Screen.width / 50, Screen.height / 4.8f, Screen.width / 2, Screen.height / 6), "2. Gold......" + HScore9b, yesnoMenu2);
-            GUI.Label(new Rect(Screen.width / 2 - Screen.width / 50, Screen.height / 3.45f, Screen.width / 2, Screen.height / 6), "3. Glass....." + HScore10b, yesnoMenu2);
-            GUI.Label(new Rect(Screen.width / 2 - Screen.width / 50, Screen.height / 2.7f, Screen.width / 2, Screen.height / 6), "4. Science..." + HScore11b, yesnoMenu2);
-            GUI.Label(new Rect(Screen.width / 2 - Screen.width / 50, Screen.height / 2.22f, Screen.width / 2, Screen.height / 6), "5. Cosmo....." + HScore12b, yesnoMenu2);
+            GUI.Label(new Rect(Screen.width / 2 - Screen.width / 50, Screen.height / 8, Screen.width / 2, Screen.height / 6), "1. Blue......" + HScoreBlue, yesnoMenu2);
+            GUI.Label(new Rect(Screen.width / 2 - Screen.width / 50, Screen.height / 4.8f, Screen.width / 2, Screen.height / 6), "2. Gold......" + HScoreGold, yesnoMenu2);
+            GUI.Label(new Rect(Screen.width / 2 - Screen.width / 50, Screen.height / 3.45f, Screen.width / 2, Screen.height / 6), "3. Glass....." + HScoreGlass, yesnoMenu2);
+            GUI.Label(new Rect(Screen.width / 2 - Screen.width / 50, Screen.height / 2.7f, Screen.width / 2, Screen.height / 6), "4. Science..." + HScoreScience, yesnoMenu2);
+            GUI.Label(new Rect(Screen.width / 2 - Screen.width / 50, Screen.height / 2.22f, Screen.width / 2, Screen.height / 6), "5. Cosmo....." + HScoreCosmo, yesnoMenu2);
             GUILayout.EndVertical();
             GUILayout.EndArea();
         }

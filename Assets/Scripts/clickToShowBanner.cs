@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.Advertisements;
 
 public class clickToShowBanner : MonoBehaviour {
-    AdmobVNTIS x;
+    AdmobVNTIS admob;
 
     string currentLevelAdmob;
     public GameObject JS1;
@@ -35,8 +35,8 @@ public class clickToShowBanner : MonoBehaviour {
 
         }
 
-        // Update calls x and GS every frame, so both objects must exist or Update throws.
-        x = GameObject.Find("AdmobVNTISObject").GetComponent<AdmobVNTIS>();
+        // Update calls admob and GS every frame, so both objects must exist or Update throws.
+        admob = GameObject.Find("AdmobVNTISObject").GetComponent<AdmobVNTIS>();
 
         //Analytics
         if (currentLevelAdmob == "menu" && GoogleAnalytics.instance)
@@ -139,7 +139,7 @@ public class clickToShowBanner : MonoBehaviour {
             // Rate windows re-arm this.
             if (GS.menuStart && !stopMassLoading && !GS.HighScoreMenu)
             {
-                x.hideBanner();
+                admob.hideBanner();
                 stopMassLoading = true;
                 stopMassLoadingShow = false;
 
@@ -293,7 +293,7 @@ public class clickToShowBanner : MonoBehaviour {
         else if (currentLevelAdmob != "menu" && !stopMassLoadingShowBanner) //set minigames
         {
             // Outside the menu the banner is shown once per scene load.
-            x.showBanner();
+            admob.showBanner();
             stopMassLoadingShowBanner = true;
         }
 

@@ -3,10 +3,10 @@ using UnityEngine;
 public class clickToShowRules : MonoBehaviour {
 	void OnMouseDown()
 	{
-		AdmobVNTIS x = AdmobVNTIS._get ();
-		if (x != null) {
+		AdmobVNTIS admob = AdmobVNTIS._get ();
+		if (admob != null) {
 			// The count 2 matches the two rules given in the array.
-			x.setRules(new AdmobVNTIS.Rules[]{
+			admob.setRules(new AdmobVNTIS.Rules[]{
 				AdmobVNTIS.Rules.ALIGN_PARENT_LEFT,
 				AdmobVNTIS.Rules.CENTER_VERTICAL,
 			},2);

@@ -2,14 +2,14 @@ using UnityEngine;
 
 public class clicktoloadinterstitial : MonoBehaviour {
 		
-	AdmobVNTIS_Interstitial xy;
+	AdmobVNTIS_Interstitial interstitial;
 
 	// Use this for initialization
 	void Start () {
 
 		// Needs an object named AdmobVNTISInterstitialObject in the scene, or this throws.
-		xy = GameObject.Find("AdmobVNTISInterstitialObject").GetComponent<AdmobVNTIS_Interstitial>();
-		xy.showInterstitial ();
+		interstitial = GameObject.Find("AdmobVNTISInterstitialObject").GetComponent<AdmobVNTIS_Interstitial>();
+		interstitial.showInterstitial ();
 	}
 	
 }

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class clicktoloadinterstitial_craft : MonoBehaviour {
-	AdmobVNTIS_Interstitial xy;
+	AdmobVNTIS_Interstitial interstitial;
 	
 	// Use this for initialization
 	void Start () {
@@ -9,8 +9,8 @@ public class clicktoloadinterstitial_craft : MonoBehaviour {
 		// onward.
 		if (PlayerPrefs.HasKey ("Admob_craft"))
 		{
-			xy = GameObject.Find ("AdmobVNTISInterstitialObject").GetComponent<AdmobVNTIS_Interstitial> ();
-			xy.showInterstitial ();
+			interstitial = GameObject.Find ("AdmobVNTISInterstitialObject").GetComponent<AdmobVNTIS_Interstitial> ();
+			interstitial.showInterstitial ();
 		}
 		PlayerPrefs.SetString ("Admob_craft", "Ad_Cr");
 	}

@@ -12,7 +12,7 @@ using UnityEngine;
     Particle[] particles = particleEmitter.particles;
         
         int[] collIndex = new int[particles.Length];
-        int kk = 0;
+        int count = 0;
          
         // Loop on each particles
         for (int i=0; i<particleEmitter.particleCount; i++) {
@@ -26,17 +26,17 @@ using UnityEngine;
                     Instantiate ( explosionObject , particles[i].position, Quaternion.identity);
                 
             } else {
-                // kk counts kept indexes; collIndex is sized to the whole array, so it cannot
+                // count tallies kept indexes; collIndex is sized to the whole array, so it cannot
                 // overflow.
-                collIndex[kk++] = i;
+                collIndex[count++] = i;
             }
     }
         
         // throw away bursting particles
         
-        Particle[] newParticles = new Particle[kk];
+        Particle[] newParticles = new Particle[count];
         
-        for (int j=0; j < kk; j++)
+        for (int j=0; j < count; j++)
             newParticles[j] = particles[collIndex[j]];
             
         // Assigning the shorter array is what drops the particles not listed in collIndex.
