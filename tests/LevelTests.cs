@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 15 to 31: what the levels (scenes 1 to 12) offer.
+// What the levels (scenes 1 to 12) offer.
 public class LevelTests
 {
     static Vector3 Pos(string name) { return Game.Find(name).transform.position; }

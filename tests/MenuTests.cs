@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.Advertisements;
 using Xunit;
 
-// Jobs 1 to 14: what the main menu (scene 0) offers.
+// What the main menu (scene 0) offers.
 public class MenuTests
 {
     static void Pressed(string what) { Game.Click(what); EngineHost.Frame(); Game.Take(); }

@@ -48,7 +48,6 @@ if (!PlayerPrefs.HasKey("FirstTimeInfo2"))
     	slide_infographics.SetActive(false);
     	}
     	
-    	// Swipe.Down is not in this list, so a downward swipe leaves the STOP overlay up.
     	if (SwipeManager.swipeDirection == Swipe.Up  ||
 		SwipeManager.swipeDirection == Swipe.Down  ||
 		SwipeManager.swipeDirection == Swipe.Left  ||
